@@ -63,5 +63,102 @@ namespace PelraNia.Tests
             Assert.Equal(Sand, TopSolidHost.Elements.GetColor(Package.Named(millDoc, "body")));
             Assert.False(TopSolidHost.IsConnected);
         }
+
+        [Fact]
+        public void UpdatesOnlyOnANewRevisionOrWhenForced()
+        {
+            TopSolidTool Mill(string toolId, string revision, string name)
+            {
+                var mill = Package.Tool(toolId, revision, new SpecialMill { RevolutionProfile = Package.Profile(0, 0, 10, 0, 10, 20, 0, 20) });
+                mill.Name = name;
+                mill.PathInLibrary = @"Mills\J4";
+                return mill;
+            }
+            Package.Import(false, Mill("J4-MILL", "1", "first"));
+            var id = TopSolidHost.Pdm.SearchDocumentByUniversalId(PdmObjectId.Empty, "Telvizo", "J4-MILL");
+            var doc = TopSolidHost.Documents.GetDocument(id);
+            void AssertFilledOnce(string name, string revision)
+            {
+                Assert.Equal(name, TopSolidHost.Pdm.GetName(id));
+                Assert.Single(Package.OfType(doc, "ShapeEntity"));
+                Assert.Single(Package.OfType(doc, "PlanarSketchEntity"));
+                Assert.Single(Package.OfType(doc, "ProvidedFunctionCreation"));
+                Assert.Equal(revision, TopSolidHost.Parameters.GetTextValue(Package.Named(doc, "Tool_Revision")));
+            }
+
+            Package.Import(false, Mill("J4-MILL", "1", "same revision"));
+            AssertFilledOnce("first", "1");
+            Package.Import(true, Mill("J4-MILL", "1", "forced"));
+            AssertFilledOnce("forced", "1");
+            Package.Import(false, Mill("J4-MILL", "2", "new revision"));
+            AssertFilledOnce("new revision", "2");
+
+            Package.Import(false, Mill("J4-OTHER", "1", "other"));
+            TopSolidHost.Pdm.GetConstituents(TopSolidHost.Pdm.SearchProjectByName("Telvizo Library").Single(), out var folders, out _);
+            TopSolidHost.Pdm.GetConstituents(folders.Single(f => TopSolidHost.Pdm.GetName(f) == "Mills"), out var j4, out _);
+            TopSolidHost.Pdm.GetConstituents(j4.Single(), out _, out var documents);
+            Assert.Equal(new[] { id, TopSolidHost.Pdm.SearchDocumentByUniversalId(PdmObjectId.Empty, "Telvizo", "J4-OTHER") }, documents);
+        }
+
+        [Fact]
+        public void ReportsEveryToolsMessageWhenOneHasAnError()
+        {
+            var failed = Package.Tool("J5-B", "1");
+            failed.ErrorMessage = "no STEP file";
+            var blank = Package.Tool("J5-C", "1");
+            blank.ErrorMessage = "";
+
+            Assert.Equal("\r\nno STEP file\r\n", Package.Import(false, Package.Tool("J5-A", "1"), failed, blank));
+            Assert.Equal("", Package.Import(false, Package.Tool("J5-D", "1")));
+            Assert.False(Package.Document("J5-D").IsEmpty);
+        }
+
+        [Fact]
+        public void ReplacesOnlyTheSourceColours()
+        {
+            Properties.Settings.Default.ColorReplace.Add("not a colour");
+            try
+            {
+                var steps = new Dictionary<string, string> { ["J9-TOOL.stp"] = Package.Step("white", 1, 1, 1, "red", 1, 0, 0) };
+                Package.Import(false, steps, Package.Tool("J9-TOOL", "1"));
+            }
+            finally
+            {
+                Properties.Settings.Default.ColorReplace.Remove("not a colour");
+            }
+            var doc = Package.Document("J9-TOOL");
+            Assert.Equal(Sand, TopSolidHost.Elements.GetColor(Package.Named(doc, "white")));
+            Assert.Equal(new Color(255, 0, 0), TopSolidHost.Elements.GetColor(Package.Named(doc, "red")));
+        }
+
+        [FunctionUid("$Test.Functions", "Unknown")]
+        public class UnknownFunction : TopSolidFunction
+        {
+        }
+
+        // Its uid names a tool's document, which provides no function.
+        [FunctionUid("Telvizo", "J10-HOST")]
+        public class ToolDocumentFunction : TopSolidFunction
+        {
+        }
+
+        [Fact]
+        public void LeavesAloneWhatThePackageLacks()
+        {
+            var loose = new Dictionary<string, string> { ["tools.txt"] = Package.Json(Package.Tool("J10-LOOSE", "1")), ["J10-LOOSE.stp"] = Package.Step("white", 1, 1, 1) };
+            Assert.Equal("", Package.Import(false, loose));
+            Assert.True(Package.Document("J10-LOOSE").IsEmpty);
+
+            var unnamed = Package.Tool("J10-UNNAMED", "1");
+            unnamed.Assigned3DFile = null;
+            Package.Import(false, new Dictionary<string, string>(), Package.Tool("J10-MISSING", "1"), unnamed);
+            Assert.True(Package.Document("J10-MISSING").IsEmpty);
+            Assert.True(Package.Document("J10-UNNAMED").IsEmpty);
+
+            Package.Import(false, Package.Tool("J10-HOST", "1"));
+            var doc = Package.Document("J10-HOST");
+            Assert.Throws<FunctionNotFoundException>(() => FillPublishing.ImplementFunction(new UnknownFunction(), doc, 1));
+            Assert.Throws<FunctionNotProvidedException>(() => FillPublishing.ImplementFunction(new ToolDocumentFunction(), doc, 1));
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Runtime.Serialization.Json;
+using System.Text;
 using TopSolid.Kernel.Automating;
 using Xunit;
 
@@ -18,28 +19,42 @@ namespace PelraNia.Tests
     /// </summary>
     internal static class Package
     {
-        internal static string Import(bool force, Dictionary<string, string> stepFiles, params TopSolidTool[] tools)
+        internal static string Import(bool force, Dictionary<string, string> files, params TopSolidTool[] tools)
         {
             var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            var zip = folder + ".zip";
             Directory.CreateDirectory(folder);
             if (tools.Length > 0)
             {
-                using (var json = File.Create(Path.Combine(folder, "tools.json")))
-                {
-                    new DataContractJsonSerializer(typeof(ToolList)).WriteObject(json, new ToolList { ImportId = "test", ToolsList = new Collection<TopSolidTool>(tools) });
-                }
+                File.WriteAllText(Path.Combine(folder, "tools.json"), Json(tools));
             }
-            foreach (var file in stepFiles)
+            foreach (var file in files)
             {
                 File.WriteAllText(Path.Combine(folder, file.Key), file.Value);
             }
-            ZipFile.CreateFromDirectory(folder, zip);
-            return new ToolImporter().ImportFile(zip, force);
+            ZipFile.CreateFromDirectory(folder, folder + ".zip");
+            try
+            {
+                return new ToolImporter().ImportFile(folder + ".zip", force);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                File.Delete(folder + ".zip");
+            }
         }
 
-        internal static string Import(params TopSolidTool[] tools) =>
-            Import(false, tools.Where(t => t.Assigned3DFile != null).ToDictionary(t => t.Assigned3DFile, t => Step("white", 1, 1, 1)), tools);
+        // Each tool with a 3D file gets a STEP text of one white shape.
+        internal static string Import(bool force, params TopSolidTool[] tools) =>
+            Import(force, tools.Where(t => t.Assigned3DFile != null).ToDictionary(t => t.Assigned3DFile, t => Step("white", 1, 1, 1)), tools);
+
+        internal static string Json(params TopSolidTool[] tools)
+        {
+            using (var json = new MemoryStream())
+            {
+                new DataContractJsonSerializer(typeof(ToolList)).WriteObject(json, new ToolList { ImportId = "test", ToolsList = new Collection<TopSolidTool>(tools) });
+                return Encoding.UTF8.GetString(json.ToArray());
+            }
+        }
 
         internal static TopSolidTool Tool(string toolId, string revision, params TopSolidFunction[] functions) => new TopSolidTool
         {
