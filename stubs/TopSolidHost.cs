@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's automation API (not the host's own code): the members PelraNia calls,
 // acting on the in-memory model of Model.cs. Where no member returns what a test must check, the
-// value is kept in a plain public property (LifeCycleMainStates, PublishingDefinitions, Sketches).
+// value is kept in a plain public property (IsConnected, LifeCycleMainStates, PublishingDefinitions,
+// Sketches).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TopSolid.Cad.Design.Automating;
 using TopSolid.Kernel.Automating;
 using Xunit;
 
@@ -8,7 +9,6 @@ namespace PelraNia.Tests
 {
     public class ImporterTests
     {
-        private static readonly Color White = new Color(255, 255, 255);
         private static readonly Color Sand = new Color(192, 178, 134);
 
         [Fact]
@@ -62,6 +62,7 @@ namespace PelraNia.Tests
             Assert.Equal(4, TopSolidHost.Sketches2D.Sketches[section.Value].LineSegments.Count);
             Assert.Equal(Sand, TopSolidHost.Elements.GetColor(Package.Named(millDoc, "body")));
             Assert.False(TopSolidHost.IsConnected);
+            Assert.False(TopSolidDesignHost.IsConnected);
         }
 
         [Fact]
