@@ -14,7 +14,7 @@ namespace PelraNia.Tests
         [Fact]
         public void ImportsNewToolsIntoTheLibrary()
         {
-            var drill = Package.Tool("J3-DRILL", "A", new TwistDrill { CuttingDiameter = new Length(12), TipAngle = new Angle(118), CuttingEdgeOrigin = Package.Frame() });
+            var drill = Package.Tool("J3-DRILL", "A", new TwistDrill { CuttingDiameter = new Length(12), TipAngle = new Angle(118), CuttingEdgeOrigin = new Frame { O = new PointIn3D(0, 0, 100), XD = new Direction(1, 0, 0), YD = new Direction(0, 1, 0) } });
             drill.PathInLibrary = @"Drills\HSS";
             drill.Designation = "Twist drill 12";
             drill.Manufacturer = "Vendor";

@@ -86,8 +86,6 @@ namespace PelraNia.Tests
             return TopSolidHost.Entities.PublishingDefinitions.TryGetValue(id, out var value) ? value : null;
         }
 
-        internal static Frame Frame() => new Frame { O = new PointIn3D(0, 0, 100), XD = new Direction(1, 0, 0), YD = new Direction(0, 1, 0) };
-
         internal static ProfileElement Profile(params double[] xy)
         {
             var profile = new ProfileElement
