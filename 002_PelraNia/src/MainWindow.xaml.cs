@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Compression;
 using System.Runtime.Serialization.Json;
 using System.Windows;
@@ -36,14 +38,23 @@ namespace PelraNia
         private void Import2_Click(object sender, RoutedEventArgs e)
         {
             var imp = new ToolImporter();
-            // The import runs on the UI thread, so the window stays unresponsive until every tool
-            // is processed; an unchecked box counts as no forced update.
-            var msg= imp.ImportFile(filename.Text, forceUpdate.IsChecked.GetValueOrDefault());
-            // Messages is replaced only when the package reports errors, so an import without
-            // errors leaves the previous text in place.
-            if (!string.IsNullOrEmpty(msg))
+            try
             {
-                Messages.Text = msg;
+                // The import runs on the UI thread, so the window stays unresponsive until every tool
+                // is processed; an unchecked box counts as no forced update.
+                var msg= imp.ImportFile(filename.Text, forceUpdate.IsChecked.GetValueOrDefault());
+                // Messages is replaced only when the package reports errors, so an import without
+                // errors leaves the previous text in place.
+                if (!string.IsNullOrEmpty(msg))
+                {
+                    Messages.Text = msg;
+                }
+            }
+            // No file chosen, or one that is missing or no readable ZIP: the reason is shown
+            // instead of the window crashing.
+            catch (Exception ex) when (ex is ArgumentException || ex is IOException || ex is InvalidDataException || ex is UnauthorizedAccessException || ex is NotSupportedException)
+            {
+                Messages.Text = ex.Message;
             }
         }
     }

@@ -213,50 +213,62 @@ namespace PelraNia
         public string ImportFile(string fileName, bool forceUpdate)
         {
             string outputDirectory = GetTemporaryDirectory();
-            System.IO.Compression.ZipFile.ExtractToDirectory(fileName, outputDirectory);
-            var jsonFile = Directory.EnumerateFiles(outputDirectory, "*.json", SearchOption.AllDirectories).FirstOrDefault();
-
-            string msgs = string.Empty;
-            if (!string.IsNullOrEmpty(jsonFile))
+            // The extracted folder is deleted however the import ends, JSON file or not.
+            try
             {
-                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(ToolList));
-                using (FileStream f = new FileStream(Path.Combine(outputDirectory, jsonFile), FileMode.Open))
+                System.IO.Compression.ZipFile.ExtractToDirectory(fileName, outputDirectory);
+                var jsonFile = Directory.EnumerateFiles(outputDirectory, "*.json", SearchOption.AllDirectories).FirstOrDefault();
+
+                string msgs = string.Empty;
+                if (!string.IsNullOrEmpty(jsonFile))
                 {
-                    var readObject = serializer.ReadObject(f) as ToolList;
-
-                    // When any tool carries an error, all messages are joined, one line per tool,
-                    // including empty lines for tools without errors.
-                    if (readObject.ToolsList.Any(tool => !string.IsNullOrEmpty(tool.ErrorMessage)))
+                    DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(ToolList));
+                    using (FileStream f = new FileStream(Path.Combine(outputDirectory, jsonFile), FileMode.Open))
                     {
-                        msgs = string.Join("\r\n", readObject.ToolsList.Select(tool => tool.ErrorMessage));
-                    }
+                        var readObject = serializer.ReadObject(f) as ToolList;
 
-
-                    TopSolidHost.Connect();
-                    TopSolidDesignHost.Connect();
-                    // Projects in the trash are ignored, so a trashed library leads to a fresh one
-                    // being created.
-                    var res = TopSolidHost.Pdm.SearchProjectByName("Telvizo Library").Where(id => !(TopSolidHost.Pdm.GetState(id) == PdmObjectState.InTheTrash));
-                    telvizo_lib = (res.Count() == 0) ? TopSolidHost.Pdm.CreateProject("Telvizo Library", true) : res.First();
-
-                    int stepImporter = FindStepImporter();
-                    // Tools are imported in package order; messages are still returned when no
-                    // STEP importer exists.
-                    if (stepImporter != -1)
-                    {
-                        foreach (TopSolidTool tool in readObject.ToolsList)
+                        // When any tool carries an error, all messages are joined, one line per tool,
+                        // including empty lines for tools without errors.
+                        if (readObject.ToolsList.Any(tool => !string.IsNullOrEmpty(tool.ErrorMessage)))
                         {
-                            ImportTool(tool, forceUpdate, outputDirectory, stepImporter);
+                            msgs = string.Join("\r\n", readObject.ToolsList.Select(tool => tool.ErrorMessage));
+                        }
+
+
+                        TopSolidHost.Connect();
+                        TopSolidDesignHost.Connect();
+                        try
+                        {
+                            // Projects in the trash are ignored, so a trashed library leads to a fresh one
+                            // being created.
+                            var res = TopSolidHost.Pdm.SearchProjectByName("Telvizo Library").Where(id => !(TopSolidHost.Pdm.GetState(id) == PdmObjectState.InTheTrash));
+                            telvizo_lib = (res.Count() == 0) ? TopSolidHost.Pdm.CreateProject("Telvizo Library", true) : res.First();
+
+                            int stepImporter = FindStepImporter();
+                            // Tools are imported in package order; messages are still returned when no
+                            // STEP importer exists.
+                            if (stepImporter != -1)
+                            {
+                                foreach (TopSolidTool tool in readObject.ToolsList)
+                                {
+                                    ImportTool(tool, forceUpdate, outputDirectory, stepImporter);
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            // Both hosts are disconnected even when a tool's import throws.
+                            TopSolidHost.Disconnect();
+                            TopSolidDesignHost.Disconnect();
                         }
                     }
                 }
-                // Disconnection and cleanup run only when a JSON file was found; an exception
-                // earlier leaves the extracted folder behind.
-                TopSolidHost.Disconnect();
-                TopSolidDesignHost.Disconnect();
+                return msgs;
+            }
+            finally
+            {
                 Directory.Delete(outputDirectory, true);
             }
-            return msgs;
         }
 
         /// <summary>
