@@ -52,17 +52,17 @@ namespace PelraNia
         {
             // These checks are independent ifs rather than else-ifs, so an element matching
             // several of these types would set more than one definition on the same publishing.
-            if (el is IntegerValue val)
+            if (el is IntegerValue intVal)
             {
-                TopSolid.Kernel.Automating.TopSolidHost.Parameters.SetIntegerPublishingDefinition(elid, new TopSolid.Kernel.Automating.SmartInteger(val.Value));
+                TopSolid.Kernel.Automating.TopSolidHost.Parameters.SetIntegerPublishingDefinition(elid, new TopSolid.Kernel.Automating.SmartInteger(intVal.Value));
             }
-            if (el is BooleanValue val2)
+            if (el is BooleanValue boolVal)
             {
-                TopSolid.Kernel.Automating.TopSolidHost.Parameters.SetBooleanPublishingDefinition(elid, new TopSolid.Kernel.Automating.SmartBoolean(val2.Value));
+                TopSolid.Kernel.Automating.TopSolidHost.Parameters.SetBooleanPublishingDefinition(elid, new TopSolid.Kernel.Automating.SmartBoolean(boolVal.Value));
             }
-            if (el is TextValue val3)
+            if (el is TextValue textVal)
             {
-                TopSolid.Kernel.Automating.TopSolidHost.Parameters.SetTextPublishingDefinition(elid, new TopSolid.Kernel.Automating.SmartText(val3.Value));
+                TopSolid.Kernel.Automating.TopSolidHost.Parameters.SetTextPublishingDefinition(elid, new TopSolid.Kernel.Automating.SmartText(textVal.Value));
             }
             if (el is CuttingMaterialCategory cutting)
             {
@@ -121,15 +121,15 @@ namespace PelraNia
             // Only the first element whose name matches exactly is used. If none matches,
             // FirstOrDefault yields the default ElementId, which is empty, and the publishing is
             // left unset.
-            var elts = TopSolid.Kernel.Automating.TopSolidHost.Elements.GetElements(docId)
-                .Where(elt1 => TopSolid.Kernel.Automating.TopSolidHost.Elements.HasName(elt1))
-                .Where(elt2 => TopSolid.Kernel.Automating.TopSolidHost.Elements.GetName(elt2) == name.Name)
+            var shape = TopSolid.Kernel.Automating.TopSolidHost.Elements.GetElements(docId)
+                .Where(elt => TopSolid.Kernel.Automating.TopSolidHost.Elements.HasName(elt))
+                .Where(elt => TopSolid.Kernel.Automating.TopSolidHost.Elements.GetName(elt) == name.Name)
                 .FirstOrDefault();
 
-            if (!elts.IsEmpty)
+            if (!shape.IsEmpty)
             {
                 TopSolid.Kernel.Automating.TopSolidHost.Shapes.SetShapePublishingDefinition(elid,
-                    new TopSolid.Kernel.Automating.SmartShape(elts));
+                    new TopSolid.Kernel.Automating.SmartShape(shape));
             }
         }
 
@@ -140,15 +140,15 @@ namespace PelraNia
             // Only the first element with exactly this RGB colour is taken, and it may be any
             // element type. This differs from FindShapesByColor, which restricts matches to shape
             // entities.
-            var elts = TopSolid.Kernel.Automating.TopSolidHost.Elements.GetElements(docId)
-                .Where(elt1 => TopSolid.Kernel.Automating.TopSolidHost.Elements.HasColor(elt1))
-                .Where(elt2 => TopSolid.Kernel.Automating.TopSolidHost.Elements.GetColor(elt2) == my_color)
+            var shape = TopSolid.Kernel.Automating.TopSolidHost.Elements.GetElements(docId)
+                .Where(elt => TopSolid.Kernel.Automating.TopSolidHost.Elements.HasColor(elt))
+                .Where(elt => TopSolid.Kernel.Automating.TopSolidHost.Elements.GetColor(elt) == my_color)
                 .FirstOrDefault();
 
-            if (!elts.IsEmpty)
+            if (!shape.IsEmpty)
             {
                 TopSolid.Kernel.Automating.TopSolidHost.Shapes.SetShapePublishingDefinition(elid,
-                    new TopSolid.Kernel.Automating.SmartShape(elts));
+                    new TopSolid.Kernel.Automating.SmartShape(shape));
             }
         }
 
@@ -235,11 +235,11 @@ namespace PelraNia
                 throw new FunctionNotFoundException(attr.Domain + "." + attr.Name);
             }
 
-            var aUid = tsFunct.GetType().GetProperties();
+            var props = tsFunct.GetType().GetProperties();
 
             // Profile sketches are created before any function is provided, so their ids exist
             // when ProvideFunction binds section publishings by property name.
-            foreach (var prop in aUid.Where(prop => prop.GetValue(tsFunct) as ProfileElement != null))
+            foreach (var prop in props.Where(prop => prop.GetValue(tsFunct) as ProfileElement != null))
             {
                 ids.Add(prop.Name, (prop.GetValue(tsFunct) as ProfileElement).Populate(inDocId));
             }
@@ -252,12 +252,12 @@ namespace PelraNia
                 ProvideMultipleFunctionByColor(col_an.C, inDocId, inOccurence, attr, functionDocId);
             else if (tsFunct is CuttingShapesByColors cut)
                 ProvideMultipleFunctionByColor(cut.C, inDocId, inOccurence, attr, functionDocId);
-            else if (tsFunct is CollisionAnalysisRevolutionByShapeAndAxis rev)
-                ProvideRevolutionByShapeAndAxis(rev.C, rev.P, rev.A, inDocId, inOccurence, attr, functionDocId, "REVOLUTESECTION");
-            else if (tsFunct is CuttingRevolutionByShapeAndAxis rev_)
-                ProvideRevolutionByShapeAndAxis(rev_.C, rev_.P, rev_.A, inDocId, inOccurence, attr, functionDocId, "REVOLUTIONSECTION");
+            else if (tsFunct is CollisionAnalysisRevolutionByShapeAndAxis col_rev)
+                ProvideRevolutionByShapeAndAxis(col_rev.C, col_rev.P, col_rev.A, inDocId, inOccurence, attr, functionDocId, "REVOLUTESECTION");
+            else if (tsFunct is CuttingRevolutionByShapeAndAxis cut_rev)
+                ProvideRevolutionByShapeAndAxis(cut_rev.C, cut_rev.P, cut_rev.A, inDocId, inOccurence, attr, functionDocId, "REVOLUTIONSECTION");
             else
-                ProvideFunction(tsFunct, inDocId, inOccurence, ids, attr, aUid, functionDocId);
+                ProvideFunction(tsFunct, inDocId, inOccurence, ids, attr, props, functionDocId);
         }
 
         private static IEnumerable<TopSolid.Kernel.Automating.ElementId> FindShapesByColor(TopSolid.Kernel.Automating.DocumentId inDocId, TopSolidMultipleShapesByColors colors)
@@ -266,9 +266,9 @@ namespace PelraNia
             // colour in the list, and it must also be a 3D shape entity.
             var colors_i = colors.C.Select(co => new TopSolid.Kernel.Automating.Color(co.R, co.G, co.B)).ToList();
             return TopSolid.Kernel.Automating.TopSolidHost.Elements.GetElements(inDocId)
-                .Where(elt1 => TopSolid.Kernel.Automating.TopSolidHost.Elements.HasColor(elt1))
-                .Where(elt2 => colors_i.Any(col => TopSolid.Kernel.Automating.TopSolidHost.Elements.GetColor(elt2) == col) &&
-                               TopSolid.Kernel.Automating.TopSolidHost.Elements.GetTypeFullName(elt2) ==
+                .Where(elt => TopSolid.Kernel.Automating.TopSolidHost.Elements.HasColor(elt))
+                .Where(elt => colors_i.Any(col => TopSolid.Kernel.Automating.TopSolidHost.Elements.GetColor(elt) == col) &&
+                               TopSolid.Kernel.Automating.TopSolidHost.Elements.GetTypeFullName(elt) ==
                                "TopSolid.Kernel.DB.D3.Shapes.ShapeEntity");
         }
 
