@@ -110,9 +110,9 @@ namespace PelraNia
         // Remplace certaines couleurs dans les fichiers STEP
         private static void ReplaceColors(DocumentId inDoc)
         {
-            foreach (var dummy in Settings.Default.ColorReplace)
+            foreach (var replacement in Settings.Default.ColorReplace)
             {
-                Match decoded = decode.Match(dummy);
+                Match decoded = decode.Match(replacement);
                 if (decoded.Success)
                 {
                     // Components above 255 match the pattern but make byte.Parse throw.
@@ -120,7 +120,7 @@ namespace PelraNia
                     Color dest_color = new Color(byte.Parse(decoded.Groups[4].Value), byte.Parse(decoded.Groups[5].Value), byte.Parse(decoded.Groups[6].Value));
                     // Only elements that carry a colour and exactly equal the source colour are
                     // recoloured.
-                    foreach (var item in TopSolidHost.Elements.GetElements(inDoc).Where(elt1 => TopSolidHost.Elements.HasColor(elt1) && TopSolidHost.Elements.GetColor(elt1) == src_color))
+                    foreach (var item in TopSolidHost.Elements.GetElements(inDoc).Where(elt => TopSolidHost.Elements.HasColor(elt) && TopSolidHost.Elements.GetColor(elt) == src_color))
                     {
                         TopSolidHost.Elements.SetColor(item, dest_color);
                     }
@@ -136,14 +136,14 @@ namespace PelraNia
             {
                 // Each backslash-separated segment is looked up among the child folders of the
                 // current one and created when absent, so repeated imports reuse the same tree.
-                foreach (var step in path.Split('\\'))
+                foreach (var folderName in path.Split('\\'))
                 {
-                    TopSolidHost.Pdm.GetConstituents(fid, out List<PdmObjectId> folders, out List<PdmObjectId> _documents1);
+                    TopSolidHost.Pdm.GetConstituents(fid, out List<PdmObjectId> folders, out _);
                     bool found = false;
                     foreach (PdmObjectId item in folders)
                     {
                         // If several folders share a name, the last one listed is kept.
-                        if (TopSolidHost.Pdm.GetName(item) == step)
+                        if (TopSolidHost.Pdm.GetName(item) == folderName)
                         {
                             fid = item;
                             found = true;
@@ -151,7 +151,7 @@ namespace PelraNia
                     }
                     if (!found)
                     {
-                        fid = TopSolidHost.Pdm.CreateFolder(fid, step);
+                        fid = TopSolidHost.Pdm.CreateFolder(fid, folderName);
                     }
                 }
                 return fid;
