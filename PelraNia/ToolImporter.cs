@@ -223,7 +223,7 @@ namespace PelraNia
                 if (!string.IsNullOrEmpty(jsonFile))
                 {
                     DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(ToolList));
-                    using (FileStream f = new FileStream(Path.Combine(outputDirectory, jsonFile), FileMode.Open))
+                    using (FileStream f = new FileStream(jsonFile, FileMode.Open))
                     {
                         var readObject = serializer.ReadObject(f) as ToolList;
 
