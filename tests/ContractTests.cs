@@ -17,7 +17,7 @@ namespace PelraNia.Tests
             profile.E.Add(new Arc(2, new PointIn2D(4, 0), new PointIn2D(0, 0)) { C = new PointIn2D(2, 0), ClockWise = true });
             var colours = new TopSolidMultipleShapesByColors();
             colours.C.Add(new TopSolidColor { R = 1, G = 2, B = 3 });
-            var tool = new TopSolidTool { ToolId = "J11", Revision = "7", PathInLibrary = @"A\B" };
+            var tool = new TopSolidTool { ToolId = "JSON-TOOL", Revision = "7", PathInLibrary = @"A\B" };
             tool.ToolFunctions.Add(new SpottingDrill { TipAngle = new Angle(90), CuttingToolMaterialCategory = new CuttingMaterialCategory(2) });
             tool.ToolFunctions.Add(new SpecialMill { RevolutionProfile = profile });
             tool.ToolFunctions.Add(new CuttingShape { Shape = new TopSolidShapeByName { Name = "edge" } });
@@ -28,7 +28,7 @@ namespace PelraNia.Tests
             var read = (ToolList)new DataContractJsonSerializer(typeof(ToolList)).ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(json)));
 
             var back = read.ToolsList.Single();
-            Assert.Equal(("J11", "7", @"A\B"), (back.ToolId, back.Revision, back.PathInLibrary));
+            Assert.Equal(("JSON-TOOL", "7", @"A\B"), (back.ToolId, back.Revision, back.PathInLibrary));
             Assert.Equal(new[] { typeof(SpottingDrill), typeof(SpecialMill), typeof(CuttingShape), typeof(CuttingShapesByColors) }, back.ToolFunctions.Select(f => f.GetType()));
             var drill = (SpottingDrill)back.ToolFunctions[0];
             Assert.Equal((90.0, 2), (drill.TipAngle.Value, drill.CuttingToolMaterialCategory.Value));

@@ -42,13 +42,13 @@ namespace PelraNia.Tests
                 PlungeDirection = new Direction(0, 0, -1),
                 OffsetDescription = new TextValue("tip")
             };
-            var tool = Package.Tool("J6-TOOL", "1", drill, offset,
+            var tool = Package.Tool("VALUES-TOOL", "1", drill, offset,
                 new CuttingShape { Shape = new TopSolidShapeByColor { R = 255 } },
                 new CollisionAnalysisShape { Shape = new TopSolidShapeByName { Name = "holder" } },
                 new CuttingShape { Shape = new TopSolidShapeByColor { G = 255 } },
                 new CollisionAnalysisShape { Shape = new TopSolidShapeByName { Name = "missing" } });
-            Package.Import(false, new Dictionary<string, string> { ["J6-TOOL.stp"] = Package.Step("body", 1, 0, 0, "holder", 0, 0, 1) }, tool);
-            var doc = Package.Document("J6-TOOL");
+            Package.Import(false, new Dictionary<string, string> { ["VALUES-TOOL.stp"] = Package.Step("body", 1, 0, 0, "holder", 0, 0, 1) }, tool);
+            var doc = Package.Document("VALUES-TOOL");
             object Published(string function, string publishing) => Package.Published(doc, function, publishing);
 
             var frame = ((SmartFrame3D)Published("TwistDrill 1", "Cutting Edge Origin")).Value;
@@ -95,9 +95,9 @@ namespace PelraNia.Tests
         public void SketchesAClosedProfileWithoutTinyEdges()
         {
             var mill = new SpecialMill { RevolutionProfile = Package.Profile(0, 0, 10, 0, 10.003, 0, 10, 20, 0, 20) };
-            Package.Import(false, Package.Tool("J7-MILL", "1", mill));
+            Package.Import(false, Package.Tool("PROFILE-MILL", "1", mill));
 
-            var section = (SmartSection3D)Package.Published(Package.Document("J7-MILL"), "SpecialMill 1", "Revolution Profile");
+            var section = (SmartSection3D)Package.Published(Package.Document("PROFILE-MILL"), "SpecialMill 1", "Revolution Profile");
             var sketch = TopSolidHost.Sketches2D.Sketches[section.Value];
             var profile = sketch.Profiles.Single();
             var ends = profile.Select(segment => sketch.LineSegments[segment]).ToList();
@@ -120,13 +120,13 @@ namespace PelraNia.Tests
         {
             var plane = new Plane { P = new PointIn3D(0, 0, 0), VX = new Direction(1, 0, 0), VY = new Direction(0, 0, 1) };
             var axis = new Axis { P = new PointIn3D(0, 0, 0), D = new Direction(0, 0, 1) };
-            var tool = Package.Tool("J8-TOOL", "1",
+            var tool = Package.Tool("COLOURS-TOOL", "1",
                 new CuttingShapesByColors { C = Colours(255, 0, 0, 0, 0, 255) },
                 new CuttingRevolutionByShapeAndAxis { C = Colours(255, 0, 0), P = plane, A = axis },
                 new CollisionAnalysisRevolutionByShapeAndAxis { C = Colours(0, 0, 255), P = plane, A = axis });
-            var steps = new Dictionary<string, string> { ["J8-TOOL.stp"] = Package.Step("edge", 1, 0, 0, "tip", 1, 0, 0, "shank", 0, 0, 1, "body", 0, 1, 0) };
+            var steps = new Dictionary<string, string> { ["COLOURS-TOOL.stp"] = Package.Step("edge", 1, 0, 0, "tip", 1, 0, 0, "shank", 0, 0, 1, "body", 0, 1, 0) };
             Package.Import(false, steps, tool);
-            var doc = Package.Document("J8-TOOL");
+            var doc = Package.Document("COLOURS-TOOL");
             ElementId Shape(string name) => Package.Named(doc, name);
             ElementId Section(string function, string publishing) => ((SmartSection3D)Package.Published(doc, function, publishing)).Value;
 
